@@ -1,0 +1,29 @@
+namespace Game
+{
+    enum Action
+    {
+        NONE,
+        OPEN_MENU,
+        ACKNOWLEDGE,
+        TOGGLE_HELP,
+        COLLECT,
+        DESTROY,
+        BUILD,
+        OPEN_BUILD_WINDOW,
+        CLOSE_VIEW,
+        OPEN_MAP,
+        TRAVEL,
+        UP,
+        DOWN,
+        LEFT,
+        RIGHT,
+        CONTROL_UP,
+        CONTROL_DOWN,
+        OPEN_CARGO_BAY,
+        JETTISON,
+        DOCK,
+        COMMUNICATE,
+        SELL,
+        UNDOCK
+    }
+}

@@ -1,0 +1,7 @@
+namespace Game
+{
+    class Cutscene
+    {
+        public CutsceneSlide[] slides;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Game
+{
+    enum ProgramMode
+    {
+        MENU,
+        TUTORIAL,
+        CAPTAINS_LOG,
+        TRANSMISSIONS,
+        CUTSCENE
+    }
+}

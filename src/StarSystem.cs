@@ -1,0 +1,7 @@
+namespace Game
+{
+    class StarSystem
+    {
+        public bool interference;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Game
+{
+    static class SystemUtil
+    {
+        public static bool HasInterference(StarSystem system)
+        {
+            return system.interference;
+        }
+    }
+}
