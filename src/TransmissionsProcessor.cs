@@ -21,7 +21,7 @@ namespace Game
             {
                 GameState.viewingTransmission--;
             }
-            if (input.downKey && GameState.viewingTransmission < GameState.transmissions.Count - 1)
+            if (input.downKey && GameState.viewingTransmission < (GameState.transmissions?.Count ?? 0) - 1)
             {
                 GameState.viewingTransmission++;
             }

@@ -67,6 +67,11 @@ namespace Game.Tests
             GameState.transmissions.Clear();
             game.Frame();
             Assert.Contains(ProgramState.language.GetText("noTransmissions"), TestGame.Row(14));
+
+            // A game file without transmissions leaves the list null: the empty box shows.
+            GameState.transmissions = null;
+            game.Frame(TestGame.Key(ConsoleKey.DownArrow));
+            Assert.Contains(ProgramState.language.GetText("noTransmissions"), TestGame.Row(14));
         }
     }
 }
