@@ -1,6 +1,3 @@
-using System;
-using System.Security.Cryptography.X509Certificates;
-
 namespace Game
 {
     public class ArrayUtil
@@ -12,7 +9,6 @@ namespace Game
             // is written first. Decoding writes nothing for a zero-length run.
             byte cur = 0;
             int count = 0;
-            int numrles = 0;
 
             for (int j = 0; j < height; j++)
             {
@@ -26,7 +22,6 @@ namespace Game
                     {
                         rles += cur.ToString() + "," + count.ToString() + ",";
                         cur = bytes[i, j];
-                        numrles++;
                         count = 1;
                     }
                 }
@@ -43,7 +38,6 @@ namespace Game
             string rles = "";
             short cur = 0;
             int count = 0;
-            int numrles = 0;
 
             for (int j = 0; j < height; j++)
             {
@@ -57,7 +51,6 @@ namespace Game
                     {
                         rles += cur.ToString() + "," + count.ToString() + ",";
                         cur = shorts[i, j];
-                        numrles++;
                         count = 1;
                     }
                 }
@@ -67,7 +60,7 @@ namespace Game
             return rles;
         }
 
-        public static Byte[,] ConvertRlesToBytes(string rles, int width, int height)
+        public static byte[,] ConvertRlesToBytes(string rles, int width, int height)
         {
             byte[,] bytes = new byte[width, height];
 
@@ -95,7 +88,7 @@ namespace Game
 
         public static short[,] ConvertRlesToShorts(string rles, int width, int height)
         {
-            short[,] bytes = new short[width, height];
+            short[,] shorts = new short[width, height];
 
             int count = 0;
 
@@ -109,11 +102,11 @@ namespace Game
                 int len = int.Parse(singles[i + 1]);
                 for (int j = 0; j < len; j++)
                 {
-                    bytes[count % width, count / width] = num;
+                    shorts[count % width, count / width] = num;
                     count++;
                 }
             }
-            return bytes;
+            return shorts;
         }
 
         /// <summary>
