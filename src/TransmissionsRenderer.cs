@@ -76,15 +76,15 @@ namespace Game
                         switch (random.Next(10))
                         {
                             case 0:
-                                textStatic += ((char)(65 + random.Next(ProgramConstant.LETTERS_IN_ALPHABET))).ToString();
+                                textStatic += ((char)('A' + random.Next(ProgramConstant.LETTERS_IN_ALPHABET))).ToString();
                                 break;
 
                             case 1:
-                                textStatic += ((char)(97 + random.Next(ProgramConstant.LETTERS_IN_ALPHABET))).ToString();
+                                textStatic += ((char)('a' + random.Next(ProgramConstant.LETTERS_IN_ALPHABET))).ToString();
                                 break;
 
                             case 2:
-                                textStatic += ((char)(48 + random.Next(10))).ToString();
+                                textStatic += ((char)('0' + random.Next(10))).ToString();
                                 break;
 
                             default:
