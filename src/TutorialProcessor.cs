@@ -15,7 +15,6 @@ namespace Game
         private bool spaceLock;
 
         private long lastPromptTime;
-        private long lastIntroTime;
 
         private Beeper beeper;
         private Input input;
